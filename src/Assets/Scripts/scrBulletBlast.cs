@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scrBulletBlast : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		UnityEngine.Object.Destroy(gameObject, 0.05f);
+		float y = transform.position.y - 0.02f;
+		Vector3 position = transform.position;
+		position.y = y;
+		transform.position = position;
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class scrBulletBlume : MonoBehaviour
+{
+	public int bulletspeed;
+	
+	public virtual void Start()
+	{
+		GlobalStatic.playerammo--;
+		UnityEngine.Object.Destroy(gameObject, 3);
+	}
+	
+	public virtual void Update()
+	{
+		float y = bulletspeed * UnityEngine.Time.deltaTime;
+		transform.Translate(Vector3.up * y);
+	}
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Land")
+		{
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+}
