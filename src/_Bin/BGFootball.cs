@@ -203,7 +203,7 @@ public class xTurretForward : MonoBehaviour
 
 	public	virtual	void	Update ()
 	{
-		var modename = xCamChanger.playmode;
+		var modename = GlobalStatic.playmode;
 		if (modename == 1) {
 			var dir = Quaternion.LookRotation (target.position - transform.position);
 			var st = Mathf.Min (strength * Time.deltaTime, 1);
