@@ -209,6 +209,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject o in objects.Where(o => !o.kept).ToList()) Kill(o);
 			touching.Clear();
+			RenderSettings.fog = false;
 			load = -1;
 			Application.loadedLevel = index;
 			scenes[index].build();
