@@ -33,6 +33,8 @@ public abstract class Play
 
 	protected static Transform Find(string name) => GameObject.Find(name)?.transform;
 	protected static int Count(string name) => Engine.objects.Count(o => o.name == name);
+	protected static void Near(Vector3 expected, Vector3 actual, float within = 0.01f) =>
+		Assert.True(Vector3.Distance(expected, actual) < within, $"expected {expected}, got {actual}");
 	protected static float Yaw(string name) => Find(name).eulerAngles.y;
 }
 
