@@ -11,6 +11,7 @@ public class CutSceneTests : Play
 		scrIntro intro = GameObject.Find("Camera").GetComponent<scrIntro>();
 		Assert.Equal("red", intro.color2.mainTexture.name);
 		Run("150");
+		Assert.Contains("Placeholder Cut Scene (Press Enter to Skip)", GUI.screen);
 		Assert.Equal(1, intro.action);
 		Assert.True(Find("Fleet").position.z > -350);
 		Run("310");
