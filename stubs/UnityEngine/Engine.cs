@@ -162,12 +162,12 @@ namespace UnityEngine
 			Touch();
 			foreach (var routine in routines.ToList())
 			{
+				bool gone = routine.owner.gameObject.destroyed;
+				if (!gone && !routine.ready()) continue;
 				routines.Remove(routine);
-				if (routine.owner.gameObject.destroyed) continue;
-				if (routine.ready()) Run(routine.owner, routine.routine);
-				else routines.Add(routine);
+				if (!gone) Run(routine.owner, routine.routine);
 			}
-			foreach (var invoke in invokes.Where(i => Time.time >= i.time - 1e-4f).ToList())
+			foreach (var invoke in invokes.Where(i => Due(i.time)).ToList())
 			{
 				invokes.Remove(invoke);
 				if (!invoke.owner.gameObject.destroyed) Send(invoke.owner, invoke.method);
@@ -177,7 +177,7 @@ namespace UnityEngine
 			click = null;
 			GUI.screen.Clear();
 			SendAll("OnGUI"); // the repaint pass, which the host prints
-			foreach (var d in destroys.Where(d => Time.time >= d.time - 1e-4f).ToList()) { destroys.Remove(d); Kill(d.obj); }
+			foreach (var d in destroys.Where(d => Due(d.time)).ToList()) { destroys.Remove(d); Kill(d.obj); }
 			if (load >= 0) Load(load);
 			Time.time = ++frame * Time.deltaTime;
 		}
@@ -198,12 +198,15 @@ namespace UnityEngine
 			float start = Time.time;
 			Func<bool> ready = routine.Current switch
 			{
-				WaitForSeconds wait => () => Time.time - start >= wait.seconds - 1e-4f,
+				WaitForSeconds wait => () => Due(start + wait.seconds),
 				WWW www => () => { www.task.Wait(); return true; },
 				_ => () => true,
 			};
 			routines.Add((owner, routine, () => frame > since && ready()));
 		}
+
+		// Game time is a sum of frames, so a time that falls on a frame is due within rounding.
+		static bool Due(float time) => Time.time >= time - 1e-4f;
 
 		static void Load(int index)
 		{
