@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GlobalStatic : MonoBehaviour
@@ -60,17 +59,13 @@ public class GlobalStatic : MonoBehaviour
 		StreamReader streamReader = File.OpenText(fileName);
 		string input = streamReader.ReadToEnd();
 		streamReader.Close();
-		string[] array = input.Split('\n');
-		playname = array[1];
-		string text = array[0];
-		int digit0 = UnityBuiltins.parseInt((int)text[3]);
-		victory0 = digit0 - 48;
-		int digit1 = UnityBuiltins.parseInt((int)text[7]);
-		victory1 = digit1 - 48;
-		int digit2 = UnityBuiltins.parseInt((int)text[11]);
-		victory2 = digit2 - 48;
-		int digit3 = UnityBuiltins.parseInt((int)text[15]);
-		victory3 = digit3 - 48;
+		string[] lines = input.Split('\n');
+		playname = lines[1];
+		string victories = lines[0];
+		victory0 = victories[3] - 48;
+		victory1 = victories[7] - 48;
+		victory2 = victories[11] - 48;
+		victory3 = victories[15] - 48;
 	}
 	
 	public virtual void Awake()
@@ -85,7 +80,7 @@ public class GlobalStatic : MonoBehaviour
 	
 	public virtual void ResetClock()
 	{
-		startTime = UnityEngine.Time.time;
+		startTime = Time.time;
 	}
 	
 	public virtual void ResetGame()

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -10,7 +9,7 @@ public class scrGUI : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = customSkin;
-		GlobalStatic.guiTime = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", Time.time, GlobalStatic.startTime));
+		GlobalStatic.guiTime = (int)(Time.time - (float)GlobalStatic.startTime);
 		GlobalStatic.restSeconds = GlobalStatic.countDownSeconds - GlobalStatic.guiTime;
 		if (Application.loadedLevel != 0 && GlobalStatic.restSeconds < 4 && GlobalStatic.playmode != 0)
 		{
