@@ -94,31 +94,31 @@ public class scrBlumebear : MonoBehaviour
 		{
 			if (scrInput.press_up > 0)
 			{
-				tireFL.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireFR.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBL.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBR.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
+				tireFL.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireFR.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireBL.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireBR.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
 			}
 			if (scrInput.press_down > 0)
 			{
-				tireFL.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireFR.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBL.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBR.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
+				tireFL.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireFR.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireBL.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireBR.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
 			}
 			if (scrInput.press_left > 0 && scrInput.press_up == 0 && scrInput.press_down == 0)
 			{
-				tireFL.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireFR.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBL.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBR.transform.Rotate(-tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
+				tireFL.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireFR.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireBL.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
+				tireBR.transform.Rotate(-tireSpeed * Time.deltaTime, 0, 0);
 			}
 			if (scrInput.press_right > 0 && scrInput.press_up == 0 && scrInput.press_down == 0)
 			{
-				tireFL.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireFR.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBL.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
-				tireBR.transform.Rotate(tireSpeed * UnityEngine.Time.deltaTime, 0, 0);
+				tireFL.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireFR.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireBL.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
+				tireBR.transform.Rotate(tireSpeed * Time.deltaTime, 0, 0);
 			}
 			if (scrInput.release_z > 0)
 			{
@@ -130,13 +130,13 @@ public class scrBlumebear : MonoBehaviour
 			}
 			if (controller.isGrounded)
 			{
-				moveDirection = new Vector3(0, 0, UnityEngine.Input.GetAxis("Vertical"));
+				moveDirection = new Vector3(0, 0, Input.GetAxis("Vertical"));
 				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
-				turn = UnityEngine.Input.GetAxis("RotateTurn") * rotationSpeed;
+				turn = Input.GetAxis("RotateTurn") * rotationSpeed;
 			}
-			controller.Move(moveDirection * UnityEngine.Time.deltaTime);
-			turn *= UnityEngine.Time.deltaTime;
+			controller.Move(moveDirection * Time.deltaTime);
+			turn *= Time.deltaTime;
 			transform.Rotate(0, turn, 0);
 			Quaternion targetRotation;
 			float turretStep;
@@ -145,32 +145,32 @@ public class scrBlumebear : MonoBehaviour
 			armsEuler.x = armsAngle;
 			arms.transform.eulerAngles = armsEuler;
 			angles.x = 90;
-			targetRotation = UnityEngine.Quaternion.LookRotation(ahead.position - turret.transform.position);
-			turretStep = UnityEngine.Mathf.Min(turretSpeed * UnityEngine.Time.deltaTime, 1f);
-			turret.transform.rotation = UnityEngine.Quaternion.Lerp(turret.transform.rotation, targetRotation, turretStep);
+			targetRotation = Quaternion.LookRotation(ahead.position - turret.transform.position);
+			turretStep = Mathf.Min(turretSpeed * Time.deltaTime, 1f);
+			turret.transform.rotation = Quaternion.Lerp(turret.transform.rotation, targetRotation, turretStep);
 		}
-		moveDirection.y -= gravity * UnityEngine.Time.deltaTime;
+		moveDirection.y -= gravity * Time.deltaTime;
 		if (GlobalStatic.playmode == 2)
 		{
 			if (scrInput.press_up > 0)
 			{
-				angles.x -= 180 * UnityEngine.Time.deltaTime;
+				angles.x -= 180 * Time.deltaTime;
 			}
 			if (scrInput.press_down > 0)
 			{
-				angles.x += 180 * UnityEngine.Time.deltaTime;
+				angles.x += 180 * Time.deltaTime;
 			}
-			angles.x = UnityEngine.Mathf.Clamp(angles.x, 40, 130);
+			angles.x = Mathf.Clamp(angles.x, 40, 130);
 			angles.y = turret.transform.eulerAngles.y;
 			angles.z = turret.transform.eulerAngles.z;
 			arms.transform.eulerAngles = new Vector3(angles.x, angles.y, angles.z);
 			if (scrInput.press_left > 0)
 			{
-				turret.transform.Rotate(0, -90 * UnityEngine.Time.deltaTime, 0);
+				turret.transform.Rotate(0, -90 * Time.deltaTime, 0);
 			}
 			if (scrInput.press_right > 0)
 			{
-				turret.transform.Rotate(0, 90 * UnityEngine.Time.deltaTime, 0);
+				turret.transform.Rotate(0, 90 * Time.deltaTime, 0);
 			}
 			if (scrInput.release_z > 0)
 			{

@@ -14,7 +14,7 @@ public class scrBulletBlume : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float y = bulletspeed * UnityEngine.Time.deltaTime;
+		float y = bulletspeed * Time.deltaTime;
 		transform.Translate(Vector3.up * y);
 	}
 	

@@ -22,35 +22,35 @@ public class scrCam : MonoBehaviour
 		{
 			Vector3 position = posDrive.position;
 			Quaternion rotation = posDrive.rotation;
-			transform.position = Vector3.Slerp(transform.position, position, UnityEngine.Time.deltaTime * 15);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, UnityEngine.Time.deltaTime * 15);
-			GetComponent<Camera>().fieldOfView = UnityEngine.Mathf.Lerp(GetComponent<Camera>().fieldOfView, 20, UnityEngine.Time.deltaTime * 15);
-			UnityEngine.RenderSettings.fog = !enabled;
+			transform.position = Vector3.Slerp(transform.position, position, Time.deltaTime * 15);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 15);
+			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 20, Time.deltaTime * 15);
+			RenderSettings.fog = !enabled;
 		}
 		if (GlobalStatic.cam == 2)
 		{
 			Vector3 position2 = posTurret.position;
 			Quaternion rotation2 = posTurret.rotation;
-			transform.position = Vector3.Slerp(transform.position, position2, UnityEngine.Time.deltaTime * 8);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, UnityEngine.Time.deltaTime * 8);
-			GetComponent<Camera>().fieldOfView = UnityEngine.Mathf.Lerp(GetComponent<Camera>().fieldOfView, 60, UnityEngine.Time.deltaTime * 8);
-			UnityEngine.RenderSettings.fog = enabled;
+			transform.position = Vector3.Slerp(transform.position, position2, Time.deltaTime * 8);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 8);
+			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 60, Time.deltaTime * 8);
+			RenderSettings.fog = enabled;
 		}
 		if (GlobalStatic.cam == 3)
 		{
 			Vector3 position3 = posServbot.position;
 			Quaternion rotation3 = posServbot.rotation;
-			transform.position = Vector3.Slerp(transform.position, position3, UnityEngine.Time.deltaTime * 8);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation3, UnityEngine.Time.deltaTime * 8);
-			GetComponent<Camera>().fieldOfView = UnityEngine.Mathf.Lerp(GetComponent<Camera>().fieldOfView, 40, UnityEngine.Time.deltaTime * 8);
-			UnityEngine.RenderSettings.fog = enabled;
+			transform.position = Vector3.Slerp(transform.position, position3, Time.deltaTime * 8);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation3, Time.deltaTime * 8);
+			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 40, Time.deltaTime * 8);
+			RenderSettings.fog = enabled;
 		}
 		if (GlobalStatic.cam == 4)
 		{
 			transform.position = posGoal.position;
 			transform.rotation = posGoal.rotation;
 			GetComponent<Camera>().fieldOfView = 30;
-			UnityEngine.RenderSettings.fog = enabled;
+			RenderSettings.fog = enabled;
 		}
 	}
 }
