@@ -66,9 +66,8 @@ public class scrBlumebear : MonoBehaviour
 		{
 			shotL.GetComponent<AudioSource>().Play();
 			gunL.transform.Rotate(-30, 0, 0);
-			Rigidbody shot = null;
-			shot = UnityEngine.Object.Instantiate(bullet, shotL.transform.position, shotL.transform.rotation) as Rigidbody;
-			GameObject flash = UnityEngine.Object.Instantiate(blast, shotL.transform.position, shotL.transform.rotation) as GameObject;
+			UnityEngine.Object.Instantiate(bullet, shotL.transform.position, shotL.transform.rotation);
+			UnityEngine.Object.Instantiate(blast, shotL.transform.position, shotL.transform.rotation);
 		}
 	}
 	
@@ -78,9 +77,8 @@ public class scrBlumebear : MonoBehaviour
 		{
 			shotR.GetComponent<AudioSource>().Play();
 			gunR.transform.Rotate(30, 0, 0);
-			Rigidbody shot = null;
-			shot = UnityEngine.Object.Instantiate(bullet, shotR.transform.position, shotR.transform.rotation) as Rigidbody;
-			GameObject flash = UnityEngine.Object.Instantiate(blast, shotR.transform.position, shotR.transform.rotation) as GameObject;
+			UnityEngine.Object.Instantiate(bullet, shotR.transform.position, shotR.transform.rotation);
+			UnityEngine.Object.Instantiate(blast, shotR.transform.position, shotR.transform.rotation);
 		}
 	}
 	
@@ -138,15 +136,12 @@ public class scrBlumebear : MonoBehaviour
 			controller.Move(moveDirection * Time.deltaTime);
 			turn *= Time.deltaTime;
 			transform.Rotate(0, turn, 0);
-			Quaternion targetRotation;
-			float turretStep;
-			int armsAngle = 90;
 			Vector3 armsEuler = arms.transform.eulerAngles;
-			armsEuler.x = armsAngle;
+			armsEuler.x = 90;
 			arms.transform.eulerAngles = armsEuler;
 			angles.x = 90;
-			targetRotation = Quaternion.LookRotation(ahead.position - turret.transform.position);
-			turretStep = Mathf.Min(turretSpeed * Time.deltaTime, 1f);
+			Quaternion targetRotation = Quaternion.LookRotation(ahead.position - turret.transform.position);
+			float turretStep = Mathf.Min(turretSpeed * Time.deltaTime, 1f);
 			turret.transform.rotation = Quaternion.Lerp(turret.transform.rotation, targetRotation, turretStep);
 		}
 		moveDirection.y -= gravity * Time.deltaTime;
