@@ -36,8 +36,7 @@ public class scrServbot : MonoBehaviour {
 			if (scrInput.press_up == 0 && scrInput.press_down == 0) {serv.CrossFade ("idle");}
 			if (scrInput.release_s == 1 && GlobalStatic.trans == 0) {
 				pilot = blume.transform.position;
-				float dist;
-				dist = Vector3.Distance(transform.position,pilot);
+				float dist = Vector3.Distance(transform.position,pilot);
 				Debug.Log(dist);
 				if (dist < 8) {
 					GlobalStatic.trans = 10;

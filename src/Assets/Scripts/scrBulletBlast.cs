@@ -7,9 +7,8 @@ public class scrBulletBlast : MonoBehaviour
 	public virtual void Start()
 	{
 		UnityEngine.Object.Destroy(gameObject, 0.05f);
-		float y = transform.position.y - 0.02f;
 		Vector3 position = transform.position;
-		position.y = y;
+		position.y -= 0.02f;
 		transform.position = position;
 	}
 }

@@ -14,8 +14,7 @@ public class scrBulletBlume : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float y = bulletspeed * Time.deltaTime;
-		transform.Translate(Vector3.up * y);
+		transform.Translate(Vector3.up * (bulletspeed * Time.deltaTime));
 	}
 	
 	public virtual void OnTriggerEnter(Collider other)

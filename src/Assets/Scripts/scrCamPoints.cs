@@ -11,14 +11,13 @@ public class scrCamPoints : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool follow = true;
 		float x = target.position.x;
 		float y = target.position.y;
 		float z = target.position.z;
 		Vector3 position = transform.position;
 		position.x = x;
 		transform.position = position;
-		if (yFollow == follow)
+		if (yFollow)
 		{
 			Vector3 position2 = transform.position;
 			position2.y = y + yOffset;

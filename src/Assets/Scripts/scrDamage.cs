@@ -28,7 +28,7 @@ public class scrDamage : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Bullet")
 		{
-			hp -= 1 * GlobalStatic.blumeattack;
+			hp -= GlobalStatic.blumeattack;
 			hitSound.Play();
 			UnityEngine.Object.Destroy(other.gameObject);
 		}
@@ -36,7 +36,7 @@ public class scrDamage : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (breakable && !(hp >= maxhp * 0.5f))
+		if (breakable && hp < maxhp * 0.5f)
 		{
 			GetComponent<Renderer>().material = broken;
 			if (!breakPlayed)
@@ -49,7 +49,7 @@ public class scrDamage : MonoBehaviour
 				objChild.GetComponent<Renderer>().material = broken;
 			}
 		}
-		if (!(hp >= 0.5f))
+		if (hp < 0.5f)
 		{
 			GlobalStatic.playerscore += score;
 			GameObject drop1;

@@ -35,9 +35,9 @@ public class scrGUI : MonoBehaviour
 				GUI.Label(new Rect(20, 20, 120, 22), GlobalStatic.playerlife + "/" + GlobalStatic.playerlifemax, "LabelRight");
 			}
 			GUI.Label(new Rect(20, 47, 120, 22), GlobalStatic.playerammo + "/" + GlobalStatic.playerammomax, "LabelRight");
-			GUI.Label(new Rect(20, 74, 120, 22), string.Empty + text, "LabelRight");
-			GUI.Label(new Rect(20, 101, 120, 22), string.Empty + GlobalStatic.playerzenny, "LabelRight");
-			GUI.Label(new Rect(20, 128, 120, 22), string.Empty + GlobalStatic.playerscore, "LabelRight");
+			GUI.Label(new Rect(20, 74, 120, 22), text, "LabelRight");
+			GUI.Label(new Rect(20, 101, 120, 22), GlobalStatic.playerzenny.ToString(), "LabelRight");
+			GUI.Label(new Rect(20, 128, 120, 22), GlobalStatic.playerscore.ToString(), "LabelRight");
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class xScorePHP : MonoBehaviour
 	public virtual void OnGUI ()
 	{
 		playername = GUI.TextField (new Rect ((Screen.width / 2) - 155, (Screen.height / 2) - 50, 310, 30), playername, 25);
-		score = GUI.PasswordField (new Rect ((Screen.width / 2) - 155, (Screen.height / 2), 310, 30), score, "*" [0], 25);
+		score = GUI.PasswordField (new Rect ((Screen.width / 2) - 155, (Screen.height / 2), 310, 30), score, '*', 25);
 		if (GUI.Button (new Rect ((Screen.width / 2) - 155, (Screen.height / 2) - 155, 310, 30), "Submit"))
 			StartCoroutine (Submit (playername, score, haxor));
 	}
@@ -30,8 +30,5 @@ public class xScorePHP : MonoBehaviour
 		} else {
 			print ("Test ok");
 		}
-	}
-	public	virtual	void	Main ()
-	{
 	}
 }

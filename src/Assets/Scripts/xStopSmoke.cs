@@ -13,7 +13,4 @@ public class xStopSmoke : MonoBehaviour
 	{
 		(GetComponent (typeof(ParticleEmitter)) as ParticleEmitter).emit = false;
 	}
-	public	virtual	void	Main ()
-	{
-	}
 }

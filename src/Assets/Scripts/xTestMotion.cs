@@ -20,9 +20,9 @@ public class xTestMotion : MonoBehaviour
 	public	virtual	void	Start ()
 	{
 		this.animation.wrapMode = WrapMode.Once;
-		(this.animation as Animation) ["idle"].wrapMode = WrapMode.ClampForever;
-		(this.animation as Animation) ["shooting"].wrapMode = WrapMode.ClampForever;
-		(this.animation as Animation) ["wheelsforward"].wrapMode = WrapMode.Loop;
+		this.animation ["idle"].wrapMode = WrapMode.ClampForever;
+		this.animation ["shooting"].wrapMode = WrapMode.ClampForever;
+		this.animation ["wheelsforward"].wrapMode = WrapMode.Loop;
 	}
 	public	virtual	void	FixedUpdate ()
 	{
@@ -63,8 +63,5 @@ public class xTestMotion : MonoBehaviour
 			blumemesh.renderer.material = type2;
 		if (blumetype == 3)
 			blumemesh.renderer.material = type3;
-	}
-	public	virtual	void	Main ()
-	{
 	}
 }

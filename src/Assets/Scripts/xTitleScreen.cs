@@ -68,7 +68,4 @@ public class xTitleScreen : MonoBehaviour
 				show = 0;
 		}
 	}
-	public	virtual	void	Main ()
-	{
-	}
 }

@@ -9,14 +9,10 @@ public class xTurretForward : MonoBehaviour
 
 	public	virtual	void	Update ()
 	{
-		var modename = GlobalStatic.playmode;
-		if (modename == 1) {
+		if (GlobalStatic.playmode == 1) {
 			var dir = Quaternion.LookRotation (target.position - transform.position);
 			var st = Mathf.Min (strength * Time.deltaTime, 1);
 			transform.rotation = Quaternion.Lerp (transform.rotation, dir, st);
 		}
-	}
-	public	virtual	void	Main ()
-	{
 	}
 }
