@@ -20,28 +20,22 @@ public class scrCam : MonoBehaviour
 	{
 		if (GlobalStatic.cam == 1)
 		{
-			Vector3 position = posDrive.position;
-			Quaternion rotation = posDrive.rotation;
-			transform.position = Vector3.Slerp(transform.position, position, Time.deltaTime * 15);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 15);
+			transform.position = Vector3.Slerp(transform.position, posDrive.position, Time.deltaTime * 15);
+			transform.rotation = Quaternion.Slerp(transform.rotation, posDrive.rotation, Time.deltaTime * 15);
 			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 20, Time.deltaTime * 15);
 			RenderSettings.fog = !enabled;
 		}
 		if (GlobalStatic.cam == 2)
 		{
-			Vector3 position2 = posTurret.position;
-			Quaternion rotation2 = posTurret.rotation;
-			transform.position = Vector3.Slerp(transform.position, position2, Time.deltaTime * 8);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation2, Time.deltaTime * 8);
+			transform.position = Vector3.Slerp(transform.position, posTurret.position, Time.deltaTime * 8);
+			transform.rotation = Quaternion.Slerp(transform.rotation, posTurret.rotation, Time.deltaTime * 8);
 			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 60, Time.deltaTime * 8);
 			RenderSettings.fog = enabled;
 		}
 		if (GlobalStatic.cam == 3)
 		{
-			Vector3 position3 = posServbot.position;
-			Quaternion rotation3 = posServbot.rotation;
-			transform.position = Vector3.Slerp(transform.position, position3, Time.deltaTime * 8);
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation3, Time.deltaTime * 8);
+			transform.position = Vector3.Slerp(transform.position, posServbot.position, Time.deltaTime * 8);
+			transform.rotation = Quaternion.Slerp(transform.rotation, posServbot.rotation, Time.deltaTime * 8);
 			GetComponent<Camera>().fieldOfView = Mathf.Lerp(GetComponent<Camera>().fieldOfView, 40, Time.deltaTime * 8);
 			RenderSettings.fog = enabled;
 		}
