@@ -7,16 +7,19 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays the game from the start (Game.Start and Game.Command, as `dotnet run --project example`
-// does) in a folder of its own, with what the game prints in Out.
-public abstract class Play
+// does) in a folder of its own, which goes afterwards, with what the game prints in Out.
+public abstract class Play : IDisposable
 {
 	protected readonly StringWriter Out = new StringWriter();
+	readonly DirectoryInfo folder = Directory.CreateTempSubdirectory("blumebear");
 
 	protected Play()
 	{
-		Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory("blumebear").FullName);
+		Directory.SetCurrentDirectory(folder.FullName);
 		Console.SetOut(Out);
 	}
+
+	public void Dispose() => folder.Delete(true);
 
 	protected static void Run(params string[] commands)
 	{
